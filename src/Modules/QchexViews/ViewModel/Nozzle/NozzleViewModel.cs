@@ -1,0 +1,82 @@
+using Microsoft.Practices.Unity;
+using BelneLia.EDR.Infrastructure;
+using BelneLia.EDR.Infrastructure.BasicDataTypes;
+using ATVInterfacesVB;
+using BelneLia.EDR.Infrastructure.CommonViewModel;
+
+namespace BelneLia.EDR.Modules.QchexViews
+{
+     public class NozzleViewModel : FormTabViewModelBase
+    {
+        #region Fields
+         #endregion
+
+        #region Properties
+        public EDRGridViewModel grdbAcoXsideFlow { get; set; }
+         #endregion
+
+        #region Constructors
+        public NozzleViewModel(IUnityContainer unityContainer) :
+            base(unityContainer)
+        {
+          //Set Tab Caption
+          TabCaptionDefault = "Nozzle";
+        }
+        #endregion
+
+        #region Overrides
+        public override void InitViewModel(IATVApp pApp)
+        {
+            this.App = pApp;
+            LoadLanguage(App);
+            InitHeading();
+
+            try
+            {
+                EDRPropertyBag EDRProps_grdbAcoXsideFlow = new EDRPropertyBag();
+                EDRProps_grdbAcoXsideFlow.WriteProperty("TabViewModel", this);
+                EDRProps_grdbAcoXsideFlow.WriteProperty("GridHeading", "");
+                EDRProps_grdbAcoXsideFlow.WriteProperty("DataOrientation", DataOrientation.Vertical);
+                EDRProps_grdbAcoXsideFlow.WriteProperty("AutoNumbering", false);
+                EDRProps_grdbAcoXsideFlow.WriteProperty("Variable", "NozLocHeading,NozDiam");
+                EDRProps_grdbAcoXsideFlow.WriteProperty("ColumnFitContent", "true");
+                EDRProps_grdbAcoXsideFlow.WriteProperty("IsResult", false);
+                EDRProps_grdbAcoXsideFlow.WriteProperty("DecimalPoint", ""); 
+                EDRProps_grdbAcoXsideFlow.WriteProperty("AllowColumnHidden", true);
+
+                EDRGridViewModel grid = new EDRGridViewModel(pApp, EDRProps_grdbAcoXsideFlow);
+                grid.TabViewModel = this;
+                grdbAcoXsideFlow = grid;
+            }
+            catch { }
+        }
+
+        public void InitHeading()
+        {
+            try
+            {
+
+                IATVArray NozzleLocHeading = App.Arrays["NozLocHeading"];
+                NozzleLocHeading.Clear(true, false);
+                NozzleLocHeading.set_szValues(1, "ShellSide+' '+inlet");
+                NozzleLocHeading.set_szValues(2, "ShellSide+' '+outlet");
+                NozzleLocHeading.set_szValues(3, "ShellSide+' '+condensate");
+                NozzleLocHeading.set_szValues(4, "TubeSide+' '+inlet");
+                NozzleLocHeading.set_szValues(5, "TubeSide+' '+outlet");
+                NozzleLocHeading.set_szValues(6, "TubeSide+' '+condensate");
+                NozzleLocHeading.Enabled = false;
+            }
+            catch { } 
+        }
+
+        public override void LoadLanguage(IATVApp App)
+        {
+            if (App == null)
+            {
+                return;
+            }
+            IATVService ATVServices = App.ATVService as IATVService;            
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,18 @@
+using BelneLia.EDR.Infrastructure.CommonControls;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Controls.Primitives;
+
+namespace BelneLia.EDR.Modules.QchexViews
+{
+    /// <summary>
+    /// Interaction logic for ShellHeadsView.xaml
+    /// </summary>
+    public partial class ShellHeadsView : EDRTabPage
+    {
+        public ShellHeadsView()
+        {
+            InitializeComponent();
+        }
+    }
+}

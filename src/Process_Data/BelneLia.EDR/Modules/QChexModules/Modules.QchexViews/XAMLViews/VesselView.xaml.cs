@@ -1,0 +1,21 @@
+using BelneLia.EDR.Infrastructure.CommonControls;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Controls.Primitives;
+
+using BelneLia.EDR.Modules.QchexViews.ViewModels;
+using BelneLia.EDR.Infrastructure.UtilitiesSharedByAll;
+
+namespace BelneLia.EDR.Modules.QchexViews
+{
+    /// <summary>
+    /// Interaction logic for VesselView.xaml
+    /// </summary>
+    public partial class VesselView : EDRTabPage
+    {
+        public VesselView()
+        {
+            InitializeComponent();
+        }
+    }
+}
