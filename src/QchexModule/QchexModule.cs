@@ -1,7 +1,8 @@
 #region Using Directives
 
 using Microsoft.Practices.Composite.Modularity;
-using Microsoft.Practices.Unity;
+using Unity;
+using Unity.Lifetime;
 using BelneLia.Visualisation.CommonShell;
 using ATVInterfacesVB;
 using BelneLia.EDR.Infrastructure;

@@ -2,7 +2,7 @@
 using BelneLia.EDR.Infrastructure;
 using BelneLia.EDR.Infrastructure.Interfaces;
 using BelneLia.EDR.Modules.Common;
-using Microsoft.Practices.Unity;
+using Unity;
 #endregion
 
 namespace BelneLia.EDR.Modules.QchexViews

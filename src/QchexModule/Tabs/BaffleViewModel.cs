@@ -2,7 +2,7 @@
 using BelneLia.EDR.Infrastructure.CommonViewModel;
 using BelneLia.EDR.Infrastructure;
 using BelneLia.EDR.Infrastructure.BasicDataTypes;
-using Microsoft.Practices.Unity;
+using Unity;
 using BelneLia.EDR.Infrastructure.Commands;
 using BelneLia.EDR.Components.UtilityForms;
 

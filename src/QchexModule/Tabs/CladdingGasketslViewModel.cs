@@ -6,9 +6,8 @@ using BelneLia.EDR.Infrastructure.BasicDataTypes;
 using BelneLia.EDR.Infrastructure.CommonViewModel;
 using BelneLia.EDR.Infrastructure.Commands;
 using BelneLia.EDR.Components.UtilityForms;
-using Microsoft.Practices.Unity;
+using Unity;
 using System.Windows.Input;
-using BelneLia.EDR.Infrastructure.Helpers;
 #endregion
 
 namespace BelneLia.EDR.Modules.QchexViews

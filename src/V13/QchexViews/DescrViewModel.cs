@@ -3,7 +3,7 @@ using BelneLia.EDR.Infrastructure.BasicDataTypes;
 using BelneLia.EDR.Infrastructure.CommonTools;
 using BelneLia.EDR.Infrastructure.CommonViewModel;
 using ATVInterfacesVB;
-using Microsoft.Practices.Unity;
+using Unity;
 
 namespace BelneLia.EDR.Modules.QchexViews
 {

@@ -2,7 +2,7 @@ using BelneLia.EDR.Infrastructure;
 using BelneLia.EDR.Infrastructure.BasicDataTypes;
 using BelneLia.EDR.Infrastructure.CommonViewModel;
 using ATVInterfacesVB;
-using Microsoft.Practices.Unity;
+using Unity;
 
 namespace BelneLia.EDR.Modules.QchexViews
 {

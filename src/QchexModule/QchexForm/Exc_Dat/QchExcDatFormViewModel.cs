@@ -1,7 +1,7 @@
 #region Using directives
 using BelneLia.EDR.Infrastructure;
 using BelneLia.EDR.Infrastructure.Interfaces;
-using Microsoft.Practices.Unity;
+using Unity;
 #endregion
 
 namespace BelneLia.EDR.Modules.QchexViews

@@ -1,4 +1,4 @@
-using Microsoft.Practices.Unity;
+using Unity;
 using BelneLia.EDR.Infrastructure;
 using BelneLia.EDR.Infrastructure.BasicDataTypes;
 using ATVInterfacesVB;

@@ -1,10 +1,9 @@
 using System.Collections.Generic;
-using Microsoft.Practices.Unity;
+using Unity;
 using BelneLia.EDR.Components.UtilityForms;
 using BelneLia.EDR.Infrastructure.BasicDataTypes;
 using BelneLia.EDR.Infrastructure.CommonViewModel;
 using BelneLia.EDR.Infrastructure.Commands;
-using BelneLia.EDR.Infrastructure.Components.UtilityForms;
 using BelneLia.EDR.Infrastructure;
 using System.Windows.Input;
 

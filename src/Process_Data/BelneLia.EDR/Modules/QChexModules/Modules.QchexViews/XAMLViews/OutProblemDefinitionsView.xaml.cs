@@ -1,16 +1,12 @@
-using BelneLia.Common;
 using BelneLia.EDR.Infrastructure;
 using BelneLia.EDR.Infrastructure.CommonControls;
 using BelneLia.EDR.Infrastructure.Interfaces;
-using BelneLia.EDR.Infrastructure.UtilitiesSharedByAll;
 using System;
 using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 using System.Windows.Documents;
-
-using MADMessageWrapper;
 
 namespace BelneLia.EDR.Modules.QchexViews
 {

@@ -3,9 +3,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 
-using BelneLia.EDR.Modules.QchexViews.ViewModels;
-using BelneLia.EDR.Infrastructure.UtilitiesSharedByAll;
-
 namespace BelneLia.EDR.Modules.QchexViews
 {
     /// <summary>
