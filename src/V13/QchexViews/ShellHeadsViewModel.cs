@@ -41,6 +41,7 @@ namespace BelneLia.EDR.Modules.QchexViews
             catch
             {
             }
+            HdReType.SelectionItemChanged += HdReType_SelectionItemChanged;
 
             try
             {

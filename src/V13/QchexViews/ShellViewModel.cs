@@ -208,7 +208,7 @@ namespace BelneLia.EDR.Modules.QchexViews
                 var bag = new EDRPropertyBag
                 {
                     {"TabViewModel", this},
-                    {"Variable", "ketlOD"},
+                    {"Variable", "KetlOD"},
                     {"ElementInArray", 0},
                     {"CaptionVisibility", CBCaptionStyle.Show},
                     {"Alignment", 0}
