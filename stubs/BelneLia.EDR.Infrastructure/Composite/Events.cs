@@ -18,15 +18,12 @@ namespace Microsoft.Practices.Composite.Events
 
         public TEventType GetEvent<TEventType>() where TEventType : new()
         {
-            lock (_events)
+            if (!_events.TryGetValue(typeof(TEventType), out object eventObject))
             {
-                if (!_events.TryGetValue(typeof(TEventType), out object eventObject))
-                {
-                    eventObject = new TEventType();
-                    _events.Add(typeof(TEventType), eventObject);
-                }
-                return (TEventType)eventObject;
+                eventObject = new TEventType();
+                _events.Add(typeof(TEventType), eventObject);
             }
+            return (TEventType)eventObject;
         }
     }
 

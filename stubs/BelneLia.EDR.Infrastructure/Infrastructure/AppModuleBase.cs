@@ -86,14 +86,11 @@ namespace BelneLia.EDR.Infrastructure
         protected void AddPrintNode(ref List<PrintableNode> nodes, string folderName, string caption,
             string[] nodeKeys, string[] tabsToPrint)
         {
-            lock (nodes)
+            foreach (PrintableNode node in nodes)
             {
-                foreach (PrintableNode node in nodes)
+                if (node.FolderName == folderName && node.Description == caption)
                 {
-                    if (node.FolderName == folderName && node.Description == caption)
-                    {
-                        node.NodeKeys = nodeKeys;
-                    }
+                    node.NodeKeys = nodeKeys;
                 }
             }
         }

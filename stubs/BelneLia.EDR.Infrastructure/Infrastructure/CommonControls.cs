@@ -40,16 +40,11 @@ namespace BelneLia.EDR.Infrastructure.CommonControls.DataGrids
         public FormTabViewModelBase TabViewModel { get; set; }
     }
 
-    // A grid of results, one column for each array that its Info describes.
+    // A grid of results, one column for each array that its Info describes; it shows nothing here.
     public class EDRResultsColumnDataGridViewModel
     {
         public EDRResultsColumnDataGridViewModel(EDRDataGridViewModelArgs args, IATVApp app)
         {
-            Args = args;
-            App = app;
         }
-
-        public EDRDataGridViewModelArgs Args { get; private set; }
-        public IATVApp App { get; private set; }
     }
 }

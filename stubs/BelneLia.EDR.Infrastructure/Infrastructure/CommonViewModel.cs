@@ -156,19 +156,12 @@ namespace BelneLia.EDR.Infrastructure.CommonViewModel
         }
     }
 
-    // The unit of measure shared by the variables of its ScalarIndexCollection.
+    // The unit of measure shared by the variables of the bag's ScalarIndexCollection; no unit is converted here.
     public class EDRUOMViewModel
     {
-        protected EDRUOMViewModel(ScalarIndexCollection scalars)
-        {
-            Scalars = scalars;
-        }
-
-        public ScalarIndexCollection Scalars { get; private set; }
-
         public static EDRUOMViewModel GetEDRUOMViewModel(IATVApp app, EDRPropertyBag bag)
         {
-            return new EDRUOMViewModel((ScalarIndexCollection)bag["ScalarIndexCollection"]);
+            return new EDRUOMViewModel();
         }
     }
 
