@@ -86,7 +86,7 @@ namespace BelneLia.EDR.Modules.QchexViews
                 };
                 ret.Add(newNode);
             }
-            //run the rest of the forms in a split thread.
+            //run the rest of the forms in a split thread, and wait for it so the list is whole when returned.
             Task task = new Task(() => {
                 foreach (var printableNodeInfo in lstPrintableNodeInfo)
                 {
@@ -96,6 +96,7 @@ namespace BelneLia.EDR.Modules.QchexViews
             });
 
             task.Start();
+            task.Wait();
             return ret;
         }
 

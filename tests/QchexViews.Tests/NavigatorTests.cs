@@ -1,7 +1,6 @@
 #region Using directives
 using System.Collections.Generic;
 using System.Linq;
-using System.Threading;
 using ATVInterfacesVB;
 using BelneLia.EDR.Infrastructure;
 using BelneLia.EDR.Infrastructure.Events;
@@ -105,7 +104,6 @@ namespace QchexViews.Tests
             Assert.Equal(new[] { ControlText.InputSummary, ControlText.Summary, ControlText.CostSummary },
                 withResults.Select(node => node.Description));
             Assert.All(withResults, node => Assert.Equal(ControlText.Results, node.FolderName));
-            Assert.True(SpinWait.SpinUntil(() => withResults.All(node => node.NodeKeys != null), 5000));
             Assert.Equal(new[] { "frmQchOutInpSum", "frmQchOutDsgnSum", "frmQchOutCostEst" },
                 withResults.Select(node => node.NodeKeys.Single()));
         }
