@@ -6,7 +6,7 @@ using System.Windows.Controls.Primitives;
 namespace BelneLia.EDR.Modules.QchexViews
 {
     /// <summary>
-    /// Interaction logic for Tube.xaml
+    /// Interaction logic for TubeView.xaml
     /// </summary>
     public partial class TubeView : EDRTabPage
     {
