@@ -12,7 +12,7 @@ namespace BelneLia.EDR.Modules.QchexViews
          #endregion
 
         #region Properties
-        public EDRGridViewModel grdbAcoXsideFlow { get; set; }
+        public EDRGridViewModel grdbNozzle { get; set; }
          #endregion
 
         #region Constructors
@@ -33,20 +33,20 @@ namespace BelneLia.EDR.Modules.QchexViews
 
             try
             {
-                EDRPropertyBag EDRProps_grdbAcoXsideFlow = new EDRPropertyBag();
-                EDRProps_grdbAcoXsideFlow.WriteProperty("TabViewModel", this);
-                EDRProps_grdbAcoXsideFlow.WriteProperty("GridHeading", "");
-                EDRProps_grdbAcoXsideFlow.WriteProperty("DataOrientation", DataOrientation.Vertical);
-                EDRProps_grdbAcoXsideFlow.WriteProperty("AutoNumbering", false);
-                EDRProps_grdbAcoXsideFlow.WriteProperty("Variable", "NozLocHeading,NozDiam");
-                EDRProps_grdbAcoXsideFlow.WriteProperty("ColumnFitContent", "true");
-                EDRProps_grdbAcoXsideFlow.WriteProperty("IsResult", false);
-                EDRProps_grdbAcoXsideFlow.WriteProperty("DecimalPoint", ""); 
-                EDRProps_grdbAcoXsideFlow.WriteProperty("AllowColumnHidden", true);
+                EDRPropertyBag EDRProps_grdbNozzle = new EDRPropertyBag();
+                EDRProps_grdbNozzle.WriteProperty("TabViewModel", this);
+                EDRProps_grdbNozzle.WriteProperty("GridHeading", "");
+                EDRProps_grdbNozzle.WriteProperty("DataOrientation", DataOrientation.Vertical);
+                EDRProps_grdbNozzle.WriteProperty("AutoNumbering", false);
+                EDRProps_grdbNozzle.WriteProperty("Variable", "NozLocHeading,NozDiam");
+                EDRProps_grdbNozzle.WriteProperty("ColumnFitContent", "true");
+                EDRProps_grdbNozzle.WriteProperty("IsResult", false);
+                EDRProps_grdbNozzle.WriteProperty("DecimalPoint", ""); 
+                EDRProps_grdbNozzle.WriteProperty("AllowColumnHidden", true);
 
-                EDRGridViewModel grid = new EDRGridViewModel(pApp, EDRProps_grdbAcoXsideFlow);
+                EDRGridViewModel grid = new EDRGridViewModel(pApp, EDRProps_grdbNozzle);
                 grid.TabViewModel = this;
-                grdbAcoXsideFlow = grid;
+                grdbNozzle = grid;
             }
             catch { }
         }

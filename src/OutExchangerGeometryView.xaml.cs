@@ -60,13 +60,13 @@ namespace BelneLia.EDR.Modules.QchexViews
             printTitles.Add("");
 
             List<DataGridExtraInfo> extraInfo = new List<DataGridExtraInfo>();
-            DataGridExtraInfo ddddd = new DataGridExtraInfo();
+            DataGridExtraInfo nozzleGridInfo = new DataGridExtraInfo()
             {
-                ddddd.Frozen = new FrozenInfo() { FrozenRows = 0, FrozenColumns = 0 };
-                ddddd.DataGridName = grdNozzle.Name;
-                ddddd.Label = "";
+                Frozen = new FrozenInfo() { FrozenRows = 0, FrozenColumns = 0 },
+                DataGridName = grdNozzle.Name,
+                Label = ""
             };
-            extraInfo.Add(ddddd);
+            extraInfo.Add(nozzleGridInfo);
 
             PrintHelper.PrintElements(
                 printElements,

@@ -62,14 +62,14 @@ namespace BelneLia.EDR.Modules.QchexViews
             //Tube Fin Density
             try
             {
-                EDRPropertyBag EDRProps_TubeFinHt = new EDRPropertyBag();
-                EDRProps_TubeFinHt.WriteProperty("TabViewModel", this);
-                EDRProps_TubeFinHt.WriteProperty("Variable", "TubeFinDen");
-                EDRProps_TubeFinHt.WriteProperty("ElementInArray", 0);
-                EDRProps_TubeFinHt.WriteProperty("List", "FinDensity");
-                EDRProps_TubeFinHt.WriteProperty("CaptionVisibility", CBCaptionStyle.Top);
-                EDRProps_TubeFinHt.WriteProperty("Alignment", 0);
-                TubeFinDen = EDRPQEditListViewModel.GetEDRPQEditListViewModel(pApp, EDRProps_TubeFinHt);
+                EDRPropertyBag EDRProps_TubeFinDen = new EDRPropertyBag();
+                EDRProps_TubeFinDen.WriteProperty("TabViewModel", this);
+                EDRProps_TubeFinDen.WriteProperty("Variable", "TubeFinDen");
+                EDRProps_TubeFinDen.WriteProperty("ElementInArray", 0);
+                EDRProps_TubeFinDen.WriteProperty("List", "FinDensity");
+                EDRProps_TubeFinDen.WriteProperty("CaptionVisibility", CBCaptionStyle.Top);
+                EDRProps_TubeFinDen.WriteProperty("Alignment", 0);
+                TubeFinDen = EDRPQEditListViewModel.GetEDRPQEditListViewModel(pApp, EDRProps_TubeFinDen);
             }
             catch { }
 

@@ -201,8 +201,8 @@ namespace BelneLia.EDR.Modules.QchexViews
             argList.Add(App.Scalars["GaskMtlSS"]);
             argList.Add(App.Scalars["GaskMtlTS"]);
 
-            UtitlityLauncher utiLanucher = new UtitlityLauncher();
-            utiLanucher.LaunchSearchMatDB(App, argList);
+            UtitlityLauncher utilityLauncher = new UtitlityLauncher();
+            utilityLauncher.LaunchSearchMatDB(App, argList);
         }
 
         #endregion

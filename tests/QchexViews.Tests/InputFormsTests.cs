@@ -150,7 +150,7 @@ namespace QchexViews.Tests
                 },
                 Enumerable.Range(1, 7).Select(headings.get_szValues));
             Assert.False(headings.Enabled);
-            Assert.Equal(new[] { headings, app.Arrays["NozDiam"] }, nozzle.grdbAcoXsideFlow.Arrays);
+            Assert.Equal(new[] { headings, app.Arrays["NozDiam"] }, nozzle.grdbNozzle.Arrays);
         }
 
         #region Materials of Construction

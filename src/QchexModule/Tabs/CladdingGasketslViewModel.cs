@@ -87,11 +87,11 @@ namespace BelneLia.EDR.Modules.QchexViews
             
 
             //Get Search Databank...
-            var DatabankCaption = dataService.GetLabel(pApp.Name, "SearchDatabank", pApp.Language);
+            var label = dataService.GetLabel(pApp.Name, "SearchDatabank", pApp.Language);
 
-            if (!string.IsNullOrEmpty(DatabankCaption))
+            if (!string.IsNullOrEmpty(label))
             {
-                this.DatabankCaption = DatabankCaption;
+                this.DatabankCaption = label;
             }
         }
 
