@@ -44,9 +44,7 @@ namespace BelneLia.EDR.Modules.QchexViews
                 EDRProps_grdbNozzle.WriteProperty("DecimalPoint", ""); 
                 EDRProps_grdbNozzle.WriteProperty("AllowColumnHidden", true);
 
-                EDRGridViewModel grid = new EDRGridViewModel(pApp, EDRProps_grdbNozzle);
-                grid.TabViewModel = this;
-                grdbNozzle = grid;
+                grdbNozzle = new EDRGridViewModel(pApp, EDRProps_grdbNozzle) { TabViewModel = this };
             }
             catch { }
         }
@@ -75,7 +73,6 @@ namespace BelneLia.EDR.Modules.QchexViews
             {
                 return;
             }
-            IATVService ATVServices = App.ATVService as IATVService;            
         }
         #endregion
     }

@@ -25,7 +25,7 @@ namespace BelneLia.EDR.Modules.QchexViews
         {
             fixedPage.Height = fixedPage.Children[0].DesiredSize.Height;
 
-            if (fixedPage.Width != double.NaN)
+            if (!double.IsNaN(fixedPage.Width))
             {
                 if (fixedPage.Width < fixedPage.Children[0].DesiredSize.Width)
                 {

@@ -309,7 +309,6 @@ namespace BelneLia.EDR.Modules.QchexViews
            
             // if null return;
             if (App == null) return;
-            var service = App.ATVService as IATVService;
         }
     }
 }

@@ -137,7 +137,6 @@ namespace BelneLia.EDR.Modules.QchexViews
             {
                 return;
             }
-            IATVService ATVServices = App.ATVService as IATVService;
         }
         #endregion
     }

@@ -90,8 +90,6 @@ namespace BelneLia.EDR.Modules.QchexViews
         {
             if (App == null)
                 return;
-            
-            var dataService = App.ATVService as ATVInterfacesVB.IATVService;
         }
     }
     
